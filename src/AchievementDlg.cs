@@ -41,6 +41,7 @@ public class AchievementDlg : GameDialog
         }
         _Initialized = true;
         _List = new List<AchievementName>();
+        Achievements.OnAward += OnAward;
     }
 
     /// <summary>

@@ -22,8 +22,8 @@ public class StoreKit : MonoBehaviour
     bool _InAppEnabled;
 
     /// <summary>
-    /// In the editor the product is granted at once; elsewhere this only sets Progress, which
-    /// blocks input.
+    /// In the editor the product is granted at once; elsewhere this sets Progress, which blocks
+    /// input, and asks the store.
     /// </summary>
     public static void Buy(ProductName name)
     {
@@ -53,10 +53,16 @@ public class StoreKit : MonoBehaviour
 
     void Subscribe()
     {
+        Billing.Failed += OnError;
+        Billing.PurchaseSucceeded += OnPurchased;
+        Billing.RestoreFinished += OnRestored;
     }
 
     void Unsubscribe()
     {
+        Billing.Failed -= OnError;
+        Billing.PurchaseSucceeded -= OnPurchased;
+        Billing.RestoreFinished -= OnRestored;
     }
 
     void _Buy(ProductName name)
@@ -74,6 +80,7 @@ public class StoreKit : MonoBehaviour
         }
 
         Progress = true;
+        Billing.Purchase(name.ToString());
     }
 
     void _Restore()
@@ -84,6 +91,7 @@ public class StoreKit : MonoBehaviour
         }
 
         Progress = true;
+        Billing.Restore();
         // Shows a wait box with its button disabled, so the user cannot dismiss it while the
         // restore runs.
         _Game.ShowDialog(DialogName.MessageBox);
@@ -151,6 +159,22 @@ public class StoreKit : MonoBehaviour
         if (OnPurchaseSuccess != null)
         {
             OnPurchaseSuccess(name);
+        }
+    }
+
+    void OnPurchased(string productId)
+    {
+        Progress = false;
+        GiveProduct((ProductName)Enum.Parse(typeof(ProductName), productId));
+    }
+
+    void OnRestored()
+    {
+        Progress = false;
+        _Game.HideDialog(DialogName.MessageBox);
+        if (OnRestoreFinished != null)
+        {
+            OnRestoreFinished();
         }
     }
 

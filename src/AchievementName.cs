@@ -1,0 +1,7 @@
+public enum AchievementName
+{
+    PopBubbles,
+    TakeItems,
+    FirstWin,
+    Count,
+}

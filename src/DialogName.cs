@@ -1,0 +1,5 @@
+public enum DialogName
+{
+    MessageBox,
+    Count,
+}

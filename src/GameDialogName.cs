@@ -1,0 +1,7 @@
+public enum GameDialogName
+{
+    Game,
+    Pause,
+    Win,
+    Count,
+}

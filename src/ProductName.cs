@@ -1,0 +1,6 @@
+public enum ProductName
+{
+    FullVersion,
+    UnlockBonusLevels,
+    Count,
+}
