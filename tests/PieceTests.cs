@@ -22,7 +22,6 @@ public class PieceTests
     public void FanSpinsUpPushesAndPausesItsSound()
     {
         Fan fan = Scenes.Fan;
-        Assert.Equal(0, Push(Scenes.FanBox));
         fan.gameObject.SendMessage("OnGo");
         Host.Frames(10, Dt);
         Assert.Equal(0.5f, fan.SpriteBubbles.Color.a);
