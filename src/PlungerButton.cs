@@ -24,7 +24,7 @@ public class PlungerButton : Entity
 
         float angle = transform.localEulerAngles.z;
         Vector3 shadowOffset = GetShadowOffset(angle);
-        SpriteShadow.transform.localPosition = offset * transform.up + shadowOffset;
+        SpriteShadow.transform.localPosition = offset * Vector3.up + shadowOffset;
 
         if (Plunger != null)
         {

@@ -245,6 +245,7 @@ namespace UnityEngine
     public struct Vector3
     {
         public static readonly Vector3 zero = new Vector3(0, 0, 0);
+        public static readonly Vector3 up = new Vector3(0, 1, 0);
 
         public float x;
         public float y;

@@ -53,8 +53,13 @@ public class PieceTests
         trigger.SendMessage("OnTriggerEnter", Scenes.StaticBox.collider);
         Assert.False(Scenes.Button.Out);
 
+        Scenes.Button.transform.localEulerAngles = new Vector3(0, 0, 90);
         trigger.SendMessage("OnTriggerEnter", Scenes.FanBox.collider);
         Assert.Equal(-8, Scenes.Button.Sprite.transform.localPosition.y);
+        // Turned, the shadow still moves with the sprite along the button's own y.
+        Vector3 moved = Scenes.Button.SpriteShadow.transform.localPosition - Entity.GetShadowOffset(90);
+        Assert.Equal(0, moved.x, 4);
+        Assert.Equal(-8, moved.y, 4);
         Host.Frames(10, Dt);
         // Still speeding up: a t^2 / 2.
         Assert.Equal(250 * 0.2f * 0.2f / 2, plunger.localPosition.x, 3);
