@@ -14,12 +14,12 @@ public class ProfileRecord
 
     /// <summary>
     /// The flag only picks this overload; the parameterless one is left for deserialization. Always
-    /// builds five worlds sized from WorldDesc.LevelsPerWorld.
+    /// builds one world per WorldType, sized from WorldDesc.LevelsPerWorld.
     /// </summary>
     public ProfileRecord(bool create)
     {
-        WorldRecords = new WorldRecord[5];
-        for (int i = 0; i < 5; ++i)
+        WorldRecords = new WorldRecord[(int)WorldType.Count];
+        for (int i = 0; i < WorldRecords.Length; ++i)
         {
             int n = WorldDesc.LevelsPerWorld[i];
             WorldRecords[i] = new WorldRecord(n);
