@@ -79,8 +79,7 @@ public class ProfileRecord
     /// </summary>
     public int GetCompletedBonusLevelsCount()
     {
-        int n = WorldRecords[0].GetCompletedLevelsCount();
-        return n;
+        return WorldRecords[0].GetCompletedLevelsCount();
     }
 
     public void Reset()
