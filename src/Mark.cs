@@ -69,8 +69,7 @@ public class Mark : MonoBehaviour
                 break;
 
             case State.Appear:
-                float a = Mathf.Clamp01(_Timer / TimeAppear);
-                SetAlpha(a);
+                SetAlpha(Mathf.Clamp01(_Timer / TimeAppear));
                 if (_Timer >= TimeAppear)
                 {
                     _State = State.Show;
@@ -87,8 +86,7 @@ public class Mark : MonoBehaviour
                 break;
 
             case State.Hide:
-                float a1 = 1 - Mathf.Clamp01(_Timer / TimeHide);
-                SetAlpha(a1);
+                SetAlpha(1 - Mathf.Clamp01(_Timer / TimeHide));
                 if (_Timer >= TimeHide)
                 {
                     OnEndAnimation();
