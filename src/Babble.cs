@@ -12,9 +12,7 @@ public class Babble : Entity
         if (!_Taken)
         {
             // The Pop sound names must be consecutive, from Pop0 to Pop0 + 2.
-            int n = Random.Range(0, 3); // random pop sound 0-2
-            SoundName pop = SoundName.Pop0 + n;
-            Sound.Play(pop);
+            Sound.Play(SoundName.Pop0 + Random.Range(0, 3));
             
             _Taken = true;
             Destroy(gameObject);
