@@ -99,7 +99,7 @@ public class WinDlg : GameDialog
     /// Pauses the game and times with real delta time, so each star takes 0.4 s, after a 0.6 s
     /// lead-in.
     /// </summary>
-    IEnumerator AnimateStars(int newState)
+    IEnumerator AnimateStars(int starsCount)
     {
         GameAPI.Instance.Pause(true);
         float timer = 0.6f;
@@ -110,7 +110,7 @@ public class WinDlg : GameDialog
         }
 
         Achievements.Trigger_Win();
-        for (int i = 0; i < newState; ++i)
+        for (int i = 0; i < starsCount; ++i)
         {
             StarIcons[i].Hide(false);
             StarPanels[i].State = UIBistateInteractivePanel.STATE.HIDDEN;
